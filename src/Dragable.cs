@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class Dragable : MonoBehaviour
+{
+    public Dragable()
+    {
+        
+    }
+
+}
