@@ -93,8 +93,8 @@ public class Controlmanager : MonoBehaviour {
             {
                 if (Levels.levelnum == i)
                 {
-                    PlayerPrefs.SetString("level" + i + 1, "unlocked");
-                    print(PlayerPrefs.GetString("level" + i + 1));
+                    PlayerPrefs.SetString("level" + (i + 1), "unlocked");
+                    print(PlayerPrefs.GetString("level" + (i + 1)));
                 }
             }
             Levels.levelnum = Levels.levelnum + 1;

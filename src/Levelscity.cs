@@ -18,7 +18,7 @@ public class Levelscity : MonoBehaviour {
 	}
 
 	public void level1city(){
-		levelnum = 1;
+		Levels.levelnum = 1;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 1); 
@@ -26,7 +26,7 @@ public class Levelscity : MonoBehaviour {
 	
 	}
 	public void level2city(){
-		levelnum = 2;
+		Levels.levelnum = 2;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 2); 
@@ -34,7 +34,7 @@ public class Levelscity : MonoBehaviour {
 
 	}
 	public void level3city(){
-		levelnum = 3;
+		Levels.levelnum = 3;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 3); 
@@ -42,7 +42,7 @@ public class Levelscity : MonoBehaviour {
 
 	}
 	public void level4city(){
-		levelnum = 4;
+		Levels.levelnum = 4;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 4); 
@@ -50,7 +50,7 @@ public class Levelscity : MonoBehaviour {
 
 	}
 	public void level5city(){
-		levelnum = 5;
+		Levels.levelnum = 5;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 5); 
@@ -59,7 +59,7 @@ public class Levelscity : MonoBehaviour {
 	}
 	public void level6city()
 	{
-		levelnum = 6;
+		Levels.levelnum = 6;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 6); 
@@ -67,7 +67,7 @@ public class Levelscity : MonoBehaviour {
 	}
 	public void level7city()
 	{
-		levelnum = 7;
+		Levels.levelnum = 7;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 7); 
@@ -75,7 +75,7 @@ public class Levelscity : MonoBehaviour {
 	}
 	public void level8city()
 	{
-		levelnum = 8;
+		Levels.levelnum = 8;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 8); 
@@ -83,7 +83,7 @@ public class Levelscity : MonoBehaviour {
 	}
 	public void level9city()
 	{
-		levelnum = 9;
+		Levels.levelnum = 9;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 9); 
@@ -91,7 +91,7 @@ public class Levelscity : MonoBehaviour {
 	}
 	public void level10city()
 	{
-		levelnum = 10;
+		Levels.levelnum = 10;
 		this.load.SetActive (true);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("levelcity", 10); 
