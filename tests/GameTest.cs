@@ -32,7 +32,7 @@ public abstract class GameTest
 
     protected static T Live<T>() where T : Component
     {
-        return Engine.Find<T>();
+        return (T)Engine.Find(typeof(T));
     }
 
     protected static void Wait(float seconds)

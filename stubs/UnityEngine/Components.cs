@@ -34,13 +34,7 @@ namespace UnityEngine
         public bool isKinematic
         {
             get { return kinematic; }
-            set
-            {
-                if (kinematic == value)
-                    return;
-                kinematic = value;
-                Engine.Say(gameObject.name + (value ? " held" : " let go"));
-            }
+            set { Engine.Change(ref kinematic, value, gameObject.name + (value ? " held" : " let go")); }
         }
     }
 

@@ -122,11 +122,6 @@ namespace UnityEngine
             return objects.SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
         }
 
-        public static T Find<T>() where T : Component
-        {
-            return (T)Find(typeof(T));
-        }
-
         /// <summary>
         /// One line: the object's active flag, transform, and its components with their enabled
         /// flags and animator parameters.
@@ -139,6 +134,17 @@ namespace UnityEngine
                 + (c is Animator a ? string.Concat(a.parameters.Select(p => " " + p.Key + "=" + p.Value)) : ""));
             return o.name + ": " + (o.activeSelf ? "active" : "inactive") + ", position " + t.position
                 + ", angles " + t.eulerAngles + ", scale " + t.localScale + "; " + string.Join(", ", parts);
+        }
+
+        /// <summary>
+        /// Sets the field and writes the line, when the value changes.
+        /// </summary>
+        internal static void Change<T>(ref T field, T value, string line)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return;
+            field = value;
+            Say(line);
         }
 
         internal static void Say(string line)

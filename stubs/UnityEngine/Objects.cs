@@ -168,13 +168,7 @@ namespace UnityEngine
         public bool enabled
         {
             get { return on; }
-            set
-            {
-                if (on == value)
-                    return;
-                on = value;
-                Engine.Say(gameObject.name + " " + GetType().Name + (value ? " enabled" : " disabled"));
-            }
+            set { Engine.Change(ref on, value, gameObject.name + " " + GetType().Name + (value ? " enabled" : " disabled")); }
         }
     }
 

@@ -14,13 +14,7 @@ namespace UnityEngine
         public static float timeScale
         {
             get { return scale; }
-            set
-            {
-                if (scale == value)
-                    return;
-                scale = value;
-                Engine.Say("time scale " + value);
-            }
+            set { Engine.Change(ref scale, value, "time scale " + value); }
         }
 
         public static float deltaTime => Engine.frame * scale;
@@ -59,13 +53,7 @@ namespace UnityEngine
         public static float volume
         {
             get { return level; }
-            set
-            {
-                if (level == value)
-                    return;
-                level = value;
-                Engine.Say("volume " + value);
-            }
+            set { Engine.Change(ref level, value, "volume " + value); }
         }
     }
 

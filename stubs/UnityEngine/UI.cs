@@ -14,13 +14,7 @@ namespace UnityEngine.UI
         public string text
         {
             get { return shown; }
-            set
-            {
-                if (shown == value)
-                    return;
-                shown = value;
-                Engine.Say(gameObject.name + ": " + value);
-            }
+            set { Engine.Change(ref shown, value, gameObject.name + ": " + value); }
         }
     }
 
@@ -33,13 +27,7 @@ namespace UnityEngine.UI
         public bool interactable
         {
             get { return canTap; }
-            set
-            {
-                if (canTap == value)
-                    return;
-                canTap = value;
-                Engine.Say(gameObject.name + (value ? " interactable" : " not interactable"));
-            }
+            set { Engine.Change(ref canTap, value, gameObject.name + (value ? " interactable" : " not interactable")); }
         }
 
         public class ButtonClickedEvent
@@ -59,13 +47,7 @@ namespace UnityEngine.UI
         public bool isOn
         {
             get { return on; }
-            set
-            {
-                if (on == value)
-                    return;
-                on = value;
-                Engine.Say(gameObject.name + (value ? " on" : " off"));
-            }
+            set { Engine.Change(ref on, value, gameObject.name + (value ? " on" : " off")); }
         }
     }
 
