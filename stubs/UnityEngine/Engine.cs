@@ -68,8 +68,14 @@ namespace UnityEngine
                     o.Remove();
             Say("scene " + scene);
             building = true;
-            try { scenes[scene](); }
-            finally { building = false; }
+            try
+            {
+                scenes[scene]();
+            }
+            finally
+            {
+                building = false;
+            }
         }
 
         public static void Step()

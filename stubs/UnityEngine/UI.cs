@@ -40,6 +40,9 @@ namespace UnityEngine.UI
         }
     }
 
+    /// <summary>
+    /// Starts on, as a toggle placed in the editor does.
+    /// </summary>
     public class Toggle : Behaviour
     {
         bool on = true;
