@@ -5,8 +5,6 @@ using Xunit;
 
 public class GameplayTests : GameTest
 {
-    static bool Walking(Animator part, string name = "Buss") => part.GetBool(name);
-
     static GameObject Stop(string tag) => GameObject.FindGameObjectsWithTag(tag).Single();
 
     /// <summary>
@@ -132,14 +130,14 @@ public class GameplayTests : GameTest
         Assert.Empty(GameObject.FindGameObjectsWithTag("pick"));
         Assert.True(end.rb.isKinematic);
         Assert.True(end.animenable1.activeSelf);
-        Assert.True(Walking(end.busanim1.GetComponent<Animator>()));
+        Assert.True(end.busanim1.GetComponent<Animator>().GetBool("Buss"));
         splineMove walk = end.anim1.GetComponent<splineMove>();
         Assert.True(walk.enabled && walk.reverse && walk.moveToPath && walk.onStart);
         Assert.Equal(9, walk.startPoint);
         Assert.Contains("sound Endpoint.pick", Lines);
         Wait(19);
         Assert.False(end.rb.isKinematic);
-        Assert.False(Walking(end.busanim1.GetComponent<Animator>()));
+        Assert.False(end.busanim1.GetComponent<Animator>().GetBool("Buss"));
         Assert.Contains("sound Endpoint.drop", Lines);
         Assert.False(end.levelcomplete.activeSelf);
 
@@ -184,7 +182,7 @@ public class GameplayTests : GameTest
         Assert.True(riders.s1.activeSelf && riders.s2.activeSelf);
         Assert.False(riders.p1.activeSelf || riders.p2.activeSelf);
         Wait(6);
-        Assert.False(Walking(end.busanim3.GetComponent<Animator>()));
+        Assert.False(end.busanim3.GetComponent<Animator>().GetBool("Buss"));
         Assert.False(end.levelcomplete.activeSelf);
     }
 
@@ -264,7 +262,7 @@ public class GameplayTests : GameTest
         Assert.False(end.anim2.GetComponent<splineMove>().enabled);
         Wait(6);
         Assert.Contains("sound Endpoint.drop", Lines);
-        Assert.False(Walking(end.busanim1.GetComponent<Animator>()));
+        Assert.False(end.busanim1.GetComponent<Animator>().GetBool("Buss"));
     }
 
     [Fact]
@@ -297,12 +295,12 @@ public class GameplayTests : GameTest
         Assert.True(door.outcam.activeSelf);
         Assert.False(door.outcam2.activeSelf);
         Assert.True(door.door1.enabled);
-        Assert.True(Walking(door.door1, "door1"));
+        Assert.True(door.door1.GetBool("door1"));
         Assert.False(door.upercam.activeSelf);
         Wait(1);
         Assert.False(door.outcam.activeSelf);
         Wait(15);
-        Assert.False(Walking(door.door1, "door1"));
+        Assert.False(door.door1.GetBool("door1"));
     }
 
     [Fact]
@@ -380,15 +378,15 @@ public class GameplayTests : GameTest
         Assert.False(swap.obj.activeSelf);
         dooropen door = Live<dooropen>();
         Program.Do("enter dooropen bus");
-        Assert.True(Walking(door.door.GetComponent<Animator>(), "shatar1"));
+        Assert.True(door.door.GetComponent<Animator>().GetBool("shatar1"));
         Assert.True(door == null);
 
         Assert.True(Live<enable>().obj.activeSelf);
         Assert.True(Live<gamescript>().ggame.activeSelf && Live<gamescript>().ggame2.activeSelf);
         Needlepress needle = Live<Needlepress>();
         needle.pres();
-        Assert.True(Walking(needle.nedl, "needle"));
+        Assert.True(needle.nedl.GetBool("needle"));
         needle.unpres();
-        Assert.False(Walking(needle.nedl, "needle"));
+        Assert.False(needle.nedl.GetBool("needle"));
     }
 }
