@@ -174,18 +174,15 @@ namespace UnityEngine
             while (again)
             {
                 again = false;
-                foreach (MonoBehaviour b in Scripts().Where(b => !b.awoken && b.gameObject.activeSelf))
+                foreach (MonoBehaviour b in Scripts().Where(b => !b.awoken && !b.destroyed && b.gameObject.activeSelf))
                 {
-                    if (b.destroyed)
-                        continue;
                     b.awoken = again = true;
                     Call(b, "Awake");
                 }
-                foreach (MonoBehaviour b in Scripts().Where(b => !b.started && b.awoken && b.gameObject.activeSelf && b.enabled))
+                foreach (MonoBehaviour b in Scripts().Where(b => !b.started && b.awoken && !b.destroyed && b.gameObject.activeSelf && b.enabled))
                 {
                     b.started = again = true;
-                    if (!b.destroyed)
-                        Call(b, "Start");
+                    Call(b, "Start");
                 }
             }
         }
