@@ -38,6 +38,9 @@ public class Controlmanager : MonoBehaviour {
 	}
 	public void Resume()
 	{
+        player1.GetComponent<RCCCarControllerV2>().enablesteering();
+        player2.GetComponent<RCCCarControllerV2>().enablesteering();
+        player3.GetComponent<RCCCarControllerV2>().enablesteering();
 		Time.timeScale = 1;
 		AudioListener.volume = 1; 
 		Pausepane.SetActive(false);

@@ -10,7 +10,10 @@ public class LgManage : MonoBehaviour {
 	public static  LgManage instance;
 	void Start () {
 		if (LgManage.instance != null)
+		{
+			Destroy(gameObject);
 			return;
+		}
 		LgManage.instance = this;
 	}
 

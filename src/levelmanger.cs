@@ -168,6 +168,8 @@ public class levelmanger : MonoBehaviour
 		player.GetComponent<RCCCarControllerV2> ().enablesteering ();
         player2.GetComponent<RCCCarControllerV2>().enablesteering();
         player3.GetComponent<RCCCarControllerV2>().enablesteering();
+        player4.GetComponent<RCCCarControllerV2>().enablesteering();
+        player5.GetComponent<RCCCarControllerV2>().enablesteering();
         if (Levels.levelnum == 1 || Levels.levelnum == 16 || Levels.levelnum == 20 || Levels.levelnum == 11)
         {
             gotofuel.Play();

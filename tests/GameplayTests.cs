@@ -40,7 +40,8 @@ public class GameplayTests : GameTest
         Assert.True(level.rcccam.activeSelf);
         Assert.True(level.control.activeSelf);
         Assert.True(level.player3.GetComponent<RCCCarControllerV2>().steering);
-        Assert.False(level.player4.GetComponent<RCCCarControllerV2>().steering);
+        Assert.True(level.player4.GetComponent<RCCCarControllerV2>().steering);
+        Assert.True(level.player5.GetComponent<RCCCarControllerV2>().steering);
         Assert.Contains("sound levelmanger.gotofuel", Lines);
     }
 
@@ -91,6 +92,7 @@ public class GameplayTests : GameTest
         menu.Resume();
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);
+        Assert.True(menu.player3.GetComponent<RCCCarControllerV2>().steering);
         Assert.False(menu.Pausepane.activeSelf);
 
         menu.Restart();
