@@ -59,18 +59,6 @@ public class Endpoint : MonoBehaviour
         busanim2.GetComponent<Animator>().SetBool("Buss", false);
         busanim3.GetComponent<Animator>().SetBool("Buss", false);
         AudioListener.volume = 1;
-        anim1.GetComponent<Animator>();
-        anim2.GetComponent<Animator>();
-        anim3.GetComponent<Animator>();
-        anim4.GetComponent<Animator>();
-        AudioSource audio3 = GetComponent<AudioSource>();
-        AudioSource audio4 = GetComponent<AudioSource>();
-        AudioSource audio5 = GetComponent<AudioSource>();
-        AudioSource audio6 = GetComponent<AudioSource>();
-        AudioSource audio7 = GetComponent<AudioSource>();
-        AudioSource audio8 = GetComponent<AudioSource>();
-        AudioSource audio9 = GetComponent<AudioSource>();
-        AudioSource audio10 = GetComponent<AudioSource>();
     }
     // Update is called once per frame
     void Update()

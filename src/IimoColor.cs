@@ -3,7 +3,6 @@ using UnityEngine;
 public class IimoColor : MonoBehaviour {
 
 	public Material[] material;
-	private Renderer rend;
 	public GameObject[] body1;
 	public GameObject[] body2;
 	public GameObject[] body3;

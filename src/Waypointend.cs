@@ -11,8 +11,6 @@ public class Waypointend : MonoBehaviour {
 	public GameObject person2;
 	
 	void Start () {
-		anim1.gameObject.GetComponent <Animator> ();
-		anim2.gameObject.GetComponent <Animator> ();
 	}
 
 	void Update () {

@@ -65,7 +65,6 @@ public class levelmanger : MonoBehaviour
 
 
 
-    private Renderer rend;
 	
 
 	void Start ()
@@ -75,21 +74,6 @@ public class levelmanger : MonoBehaviour
 
         Time.timeScale = 1;
         AudioListener.volume = 1;
-        AudioSource source1 = GetComponent<AudioSource>();
-
-     
-
-        AudioSource source3 = GetComponent<AudioSource>();
-
-        AudioSource source = GetComponent<AudioSource>();
-        AudioSource source4 = GetComponent<AudioSource>();
-        AudioSource source5 = GetComponent<AudioSource>();
-        AudioSource source6 = GetComponent<AudioSource>();
-
-   
-        AudioSource source8 = GetComponent<AudioSource>();
-        AudioSource source9 = GetComponent<AudioSource>();
-        AudioSource source11 = GetComponent<AudioSource>();
         
         player.transform.position = playerposition[Levels.levelnum-1].transform.position;
 		player.transform.rotation = playerposition[Levels.levelnum - 1].transform.rotation;
