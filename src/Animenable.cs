@@ -153,8 +153,8 @@ public class Animenable : MonoBehaviour
         else
         { outcam.SetActive(true); }
 
-        door1.GetComponent<Animator>().enabled = true;
-        door1.GetComponent<Animator>().SetBool("door1", true);
+        door1.enabled = true;
+        door1.SetBool("door1", true);
         upercam.SetActive(false);
         upercam2.SetActive(false);
 
@@ -164,8 +164,8 @@ public class Animenable : MonoBehaviour
         outcam2.SetActive(false);
 
         yield return new WaitForSeconds(15);
-        door1.GetComponent<Animator>().enabled = true;
-        door1.GetComponent<Animator>().SetBool("door1", false);
+        door1.enabled = true;
+        door1.SetBool("door1", false);
 
     }
 }

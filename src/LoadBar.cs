@@ -20,7 +20,7 @@ public class LoadBar : MonoBehaviour {
 				hm.SetActive(true);
 				}
 
-				text2.text = string.Empty + (int)text + "%";
+				text2.text = (int)text + "%";
 				Bar.transform.localScale = new Vector3 (text / 100, 1, 1);
 	}
 }

@@ -15,10 +15,10 @@ public class Needlepress : MonoBehaviour {
 	}
 	public void pres()
 	{
-		nedl.gameObject.GetComponent<Animator> ().SetBool ("needle", true);
+		nedl.SetBool ("needle", true);
 	}
 	public void unpres()
 	{
-		nedl.gameObject.GetComponent<Animator> ().SetBool ("needle", false);
+		nedl.SetBool ("needle", false);
 	}
 }
